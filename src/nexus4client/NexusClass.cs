@@ -227,7 +227,7 @@ namespace nexus4client
         public string CheckNewVersion()
         {
             string fileName;
-            Uri ftpVersion = new Uri("ftp://203.0.113.1/nexus4client/wersja");
+            Uri ftpVersion = new Uri("ftp://" + Properties.Settings.Default.AdresSerwera + "/nexus4client/wersja");
             WebClient download_Version = new WebClient();
             //login to FTP server
             download_Version.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
@@ -246,7 +246,7 @@ namespace nexus4client
 
         public void GetMyNewVersion()
         {
-            FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://203.0.113.1/nexus4client");
+            FtpWebRequest request = (FtpWebRequest)WebRequest.Create("ftp://" + Properties.Settings.Default.AdresSerwera + "/nexus4client");
             request.Method = WebRequestMethods.Ftp.DownloadFile;
             request.Credentials = new NetworkCredential("FTP_USER_PLACEHOLDER", "FTP_PASSWORD_PLACEHOLDER");
             request.UseBinary = true;
@@ -391,7 +391,7 @@ namespace nexus4client
             try
             {
                 FbConnection conn = new FbConnection();
-                conn.ConnectionString = "User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;" + "Database=203.0.113.1:/home/firebird/baza/nexus.fdb;" + "DataSource=203.0.113.1;Charset=NONE;";
+                conn.ConnectionString = "User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;" + "Database=" + Properties.Settings.Default.AdresSerwera + ":/home/firebird/baza/nexus.fdb;" + "DataSource=" + Properties.Settings.Default.AdresSerwera + ";Charset=NONE;";
                 conn.Open();
                 FbTransaction transaction = conn.BeginTransaction();
                 FbCommand xxx = new FbCommand("INSERT INTO " + Identyfikator(NR_SERYJNYZ) + " VALUES(GEN_ID(" + Identyfikator("GEN_" + NR_SERYJNYZ + "_ID") + ",1),CURRENT_TIMESTAMP, CURRENT_DATE, CURRENT_TIME, @LICZNIK_CZ, @LICZNIK_KOL, @LICZNIK_SKAN, @TONER_K, @TONER_C, @TONER_M, @TONER_Y)", conn, transaction);
@@ -427,7 +427,7 @@ namespace nexus4client
             try
             {
                 FbConnection conn = new FbConnection();
-                conn.ConnectionString = "User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;" + "Database=203.0.113.1:/home/firebird/baza/nexus.fdb;" + "DataSource=203.0.113.1;Charset=NONE;";
+                conn.ConnectionString = "User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;" + "Database=" + Properties.Settings.Default.AdresSerwera + ":/home/firebird/baza/nexus.fdb;" + "DataSource=" + Properties.Settings.Default.AdresSerwera + ";Charset=NONE;";
                 conn.Open();
 
                 FbTransaction transaction0 = conn.BeginTransaction();
@@ -494,7 +494,7 @@ namespace nexus4client
             try
             {
                 FbConnection conn = new FbConnection();
-                conn.ConnectionString = "User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;" + "Database=203.0.113.1:/home/firebird/baza/nexus.fdb;" + "DataSource=203.0.113.1;Charset=NONE;";
+                conn.ConnectionString = "User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;" + "Database=" + Properties.Settings.Default.AdresSerwera + ":/home/firebird/baza/nexus.fdb;" + "DataSource=" + Properties.Settings.Default.AdresSerwera + ";Charset=NONE;";
                 conn.Open();
 
                 FbTransaction transaction = conn.BeginTransaction();
@@ -514,7 +514,7 @@ namespace nexus4client
 
         public bool isServerFbConnected()
         {
-            using (FbConnection FbPolaczenie = new FbConnection("User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=203.0.113.1:/home/firebird/baza/nexus.fdb;DataSource=203.0.113.1;Charset=NONE;"))
+            using (FbConnection FbPolaczenie = new FbConnection("User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;Database=" + Properties.Settings.Default.AdresSerwera + ":/home/firebird/baza/nexus.fdb;DataSource=" + Properties.Settings.Default.AdresSerwera + ";Charset=NONE;"))
             {
                 try
                 {
@@ -716,6 +716,7 @@ namespace nexus4client
             XDocument xdoc = new XDocument(new XElement("configuration", new XElement("userSettings", new XElement("nexus4client.Properties.Settings",
                             new XElement("setting", new XAttribute("name", "LiczbaUrzadzen"), new XAttribute("serializeAs", "String"), new XElement("value", "0")),
                             new XElement("setting", new XAttribute("name", "NewVersionInstalled"), new XAttribute("serializeAs", "String"), new XElement("value", "False"))))));
+            Directory.CreateDirectory(Path.GetDirectoryName(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath));
 
             xdoc.Save(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
         }

@@ -36,5 +36,14 @@ namespace nexus4client.Properties {
                 this["NewVersionInstalled"] = value;
             }
         }
+
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("127.0.0.1")]
+        public string AdresSerwera {
+            get {
+                return ((string)(this["AdresSerwera"]));
+            }
+        }
     }
 }

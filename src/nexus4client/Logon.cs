@@ -1,0 +1,12 @@
+using System.Windows.Forms;
+
+namespace nexus4client
+{
+    public partial class Logon : Form
+    {
+        public Logon()
+        {
+            InitializeComponent();
+        }
+    }
+}
