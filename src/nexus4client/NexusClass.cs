@@ -122,16 +122,8 @@ namespace nexus4client
         {
             try
             {
-                var settingsProperty = new SettingsProperty(setup_new);
-                settingsProperty.DefaultValue = true;
-                settingsProperty.IsReadOnly = false;
-                settingsProperty.PropertyType = typeof(string);
-                settingsProperty.Provider = nexus4client.Properties.Settings.Default.Providers["LocalFileSettingsProvider"];
-                settingsProperty.Attributes.Add(typeof(UserScopedSettingAttribute), new UserScopedSettingAttribute());
-                nexus4client.Properties.Settings.Default.Properties.Add(settingsProperty);
                 value = Szyfruj(value);
-                nexus4client.Properties.Settings.Default[setup_new] = value;
-                nexus4client.Properties.Settings.Default.Save();
+                DodajXml(setup_new, value);
 
             }
             catch (ConfigurationErrorsException)
@@ -433,7 +425,7 @@ namespace nexus4client
                 FbTransaction transaction0 = conn.BeginTransaction();
                 FbCommand instruction1 = new FbCommand("SELECT COUNT(*) FROM KLIENCI WHERE NIP = @NIP", conn, transaction0);
                 instruction1.Parameters.AddWithValue("@NIP", NIPZ);
-                czyJestKlient = (int)instruction1.ExecuteScalar();
+                czyJestKlient = Convert.ToInt32(instruction1.ExecuteScalar());
                 var wesja = Application.ProductVersion;
                 transaction0.Commit();
 
@@ -458,7 +450,7 @@ namespace nexus4client
                 FbTransaction transaction3 = conn.BeginTransaction();
                 FbCommand instruction3 = new FbCommand("SELECT COUNT(*) FROM URZADZENIA WHERE NR_SERYJNY = @NR_SERYJNY", conn, transaction3);
                 instruction3.Parameters.AddWithValue("@NR_SERYJNY", NR_SERYJNYZ);
-                int czyJestUrzadzenie = (int)instruction3.ExecuteScalar();
+                int czyJestUrzadzenie = Convert.ToInt32(instruction3.ExecuteScalar());
                 transaction3.Commit();
 
 
