@@ -352,7 +352,7 @@ namespace nexus4client
                             ZmienKlucz(key + 11, result.Pdu.VbList[5].Value.ToString()); //toner_c
                             ZmienKlucz(key + 12, result.Pdu.VbList[6].Value.ToString()); //toner_m
                             ZmienKlucz(key + 13, result.Pdu.VbList[7].Value.ToString()); //toner_Y
-                            ZapisDoBazy(nrSeryjny, result.Pdu.VbList[0].Value.ToString(), result.Pdu.VbList[1].Value.ToString(), liczSkan.ToString(), result.Pdu.VbList[2].Value.ToString(), result.Pdu.VbList[3].Value.ToString(), result.Pdu.VbList[4].Value.ToString(), result.Pdu.VbList[5].Value.ToString());
+                            ZapisDoBazy(nrSeryjny, result.Pdu.VbList[0].Value.ToString(), result.Pdu.VbList[1].Value.ToString(), liczSkan.ToString(), result.Pdu.VbList[4].Value.ToString(), result.Pdu.VbList[5].Value.ToString(), result.Pdu.VbList[6].Value.ToString(), result.Pdu.VbList[7].Value.ToString());
                         }
                         else
                         {

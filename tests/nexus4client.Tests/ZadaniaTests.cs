@@ -46,5 +46,60 @@ namespace nexus4client.Tests
                 Assert.Equal(1, Convert.ToInt32(Wspolne.Baza("SELECT COUNT(*) FROM RDB$GENERATORS WHERE RDB$GENERATOR_NAME = @p0", "GEN_" + s2 + "_ID")));
             }
         }
+
+        // Job 3: every device is read; the database gets the values that user.config gets; a silent device is marked.
+        [Fact]
+        public void Odczyt_WszystkieUrzadzenia_KluczeIWierszeWBazieZgodne()
+        {
+            string nip = Wspolne.Nowy("N"), s1 = Wspolne.Nowy("A"), s2 = Wspolne.Nowy("B"), s3 = Wspolne.Nowy("C");
+            using (Wspolne.Start())
+            {
+                Wspolne.Dodaj(nip, s1, "127.0.0.2", 1);
+                Wspolne.Dodaj(nip, s2, "127.0.0.3", 0);
+                Wspolne.Dodaj(nip, s3, "127.0.0.9", 0, "300");
+
+                Assert.Empty(Wspolne.Komunikaty(new NexusClass().OdczytajWyslij));
+
+                DateTime.Parse(Wspolne.Klucze(13, 1)[0]);
+                Assert.Equal(new[] { "12345", "6789", "160", "80", "60", "30", "10" }, Wspolne.Klucze(14, 7));
+                Assert.Equal(new[] { "4242", "0", "8484", "0", "0", "0", "0" }, Wspolne.Klucze(34, 7));
+                Assert.Equal("Błąd odczytu!", Wspolne.Klucze(53, 1)[0]);
+                const string wiersz = "SELECT LICZNIK_CZ || ' ' || LICZNIK_KOL || ' ' || LICZNIK_SKAN || ' ' || TONER_K || ' ' || TONER_C || ' ' || TONER_M || ' ' || TONER_Y FROM ";
+                Assert.Equal(string.Join(" ", Wspolne.Klucze(14, 7)), Wspolne.Baza(wiersz + s1));
+                Assert.Equal(string.Join(" ", Wspolne.Klucze(34, 7)), Wspolne.Baza(wiersz + s2));
+                Assert.Equal("1.0.0.0", Wspolne.Baza("SELECT WERSJA FROM KLIENCI WHERE NIP = @p0", nip));
+            }
+        }
+
+        // The toner bars in the grid: green-yellow above 40%, yellow between 20% and 40%, red to 20%, none at 0.
+        [Fact]
+        public void Tabela_PaskiTonerow_KolorWedlugPoziomu()
+        {
+            using (var okno = Wspolne.Start())
+            {
+                Wspolne.Dodaj(Wspolne.Nowy("N"), Wspolne.Nowy("A"), "127.0.0.2", 1);
+                var nexus = new NexusClass();
+                nexus.ZmienKlucz(17, "80");
+                nexus.ZmienKlucz(18, "30");
+                nexus.ZmienKlucz(19, "10");
+                nexus.ZmienKlucz(20, "0");
+                okno.Odswiez();
+                var tabela = okno.dataGridView1;
+                tabela.ClearSelection();
+                using (var obraz = new Bitmap(tabela.Width, tabela.Height))
+                {
+                    tabela.DrawToBitmap(obraz, new Rectangle(0, 0, tabela.Width, tabela.Height));
+                    Func<string, Color> pasek = kolumna =>
+                    {
+                        Rectangle komorka = tabela.GetCellDisplayRectangle(tabela.Columns[kolumna].Index, 0, false);
+                        return obraz.GetPixel(komorka.X + 3, komorka.Y + komorka.Height / 2);
+                    };
+                    Assert.Equal(Color.GreenYellow.ToArgb(), pasek("TonerK").ToArgb());
+                    Assert.Equal(Color.Yellow.ToArgb(), pasek("TonerC").ToArgb());
+                    Assert.Equal(Color.Red.ToArgb(), pasek("TonerM").ToArgb());
+                    Assert.DoesNotContain(pasek("TonerY").ToArgb(), new[] { Color.GreenYellow.ToArgb(), Color.Yellow.ToArgb(), Color.Red.ToArgb() });
+                }
+            }
+        }
     }
 }
