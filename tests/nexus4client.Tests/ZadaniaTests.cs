@@ -101,5 +101,29 @@ namespace nexus4client.Tests
                 }
             }
         }
+
+        // Job 4: the edit dialog shows the device, saves the changed keys and updates its database row.
+        [Fact]
+        public void Popraw_DrugieUrzadzenie_ZmieniaKluczeIWierszWBazie()
+        {
+            string nip = Wspolne.Nowy("N"), s1 = Wspolne.Nowy("A"), s2 = Wspolne.Nowy("B");
+            using (Wspolne.Start())
+            {
+                Wspolne.Dodaj(nip, s1, "127.0.0.2", 1);
+                Wspolne.Dodaj(nip, s2, "127.0.0.3", 0);
+                using (var okno = new PoprawU(2))
+                {
+                    okno.Show();
+                    Assert.Equal(new[] { s2, "127.0.0.3", "2000" }, new[] { okno.textBoxNrSeryjny.Text, okno.textBoxAdresIp.Text, okno.textBoxTimeout.Text });
+                    Assert.Equal(0, okno.comboBoxWersja.SelectedIndex);
+                    okno.textBoxModel.Text = "M404dn";
+                    okno.textBoxAdresIp.Text = "127.0.0.2";
+                    Assert.Empty(Wspolne.Komunikaty(okno.buttonZapisz.PerformClick));
+                }
+                Assert.Equal(new[] { s2, "Ricoh", "M404dn", "0", "127.0.0.2" }, Wspolne.Klucze(24, 5));
+                Assert.Equal(new[] { s1, "Ricoh", "M1" }, Wspolne.Klucze(4, 3));
+                Assert.Equal("M404dn 127.0.0.2", Wspolne.Baza("SELECT MODEL || ' ' || ADRES_IP4 FROM URZADZENIA WHERE NR_SERYJNY = @p0", s2));
+            }
+        }
     }
 }
