@@ -730,7 +730,7 @@ namespace nexus4client
                 {
                     while (koniec != poczX)
                     {
-                        if (pierwszyOdczyt == poczX)
+                        if (pierwszyOdczyt > poczX)
                         {
                             for (int iq = koniec; iq > poczX; iq--) { UsunXml(iq.ToString()); }
                             break;

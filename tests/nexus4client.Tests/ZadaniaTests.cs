@@ -125,5 +125,37 @@ namespace nexus4client.Tests
                 Assert.Equal("M404dn 127.0.0.2", Wspolne.Baza("SELECT MODEL || ' ' || ADRES_IP4 FROM URZADZENIA WHERE NR_SERYJNY = @p0", s2));
             }
         }
+
+        // Job 5: deleting the first, the last and the only device; later devices move down with all their keys.
+        [Fact]
+        public void Usun_PierwszeOstatnieIJedyne_PrzesuwaKluczeIZmniejszaLiczbe()
+        {
+            string nip = Wspolne.Nowy("N");
+            using (Wspolne.Start())
+            {
+                Wspolne.Dodaj(nip, Wspolne.Nowy("A"), "127.0.0.3", 0);
+                Wspolne.Dodaj(nip, Wspolne.Nowy("B"), "127.0.0.2", 1);
+                Wspolne.Dodaj(nip, Wspolne.Nowy("C"), "127.0.0.3", 0);
+                var nexus = new NexusClass();
+                nexus.OdczytajWyslij();
+                string[] drugie = Wspolne.Klucze(22, 19), trzecie = Wspolne.Klucze(42, 19);
+                Func<int> ileKluczy = () => XDocument.Load(Wspolne.PlikKonfiguracji).Descendants("setting").Count();
+
+                Assert.Empty(Wspolne.Komunikaty(() => nexus.UsunUrzadzenie(1)));
+                Assert.Equal(drugie, Wspolne.Klucze(2, 19));
+                Assert.Equal(trzecie, Wspolne.Klucze(22, 19));
+                Assert.Equal("2", nexus.OdczytajXml("LiczbaUrzadzen"));
+                Assert.Equal(2 + 40, ileKluczy());
+
+                Assert.Empty(Wspolne.Komunikaty(() => nexus.UsunUrzadzenie(2)));
+                Assert.Equal(drugie, Wspolne.Klucze(2, 19));
+                Assert.Equal("1", nexus.OdczytajXml("LiczbaUrzadzen"));
+                Assert.Equal(2 + 20, ileKluczy());
+
+                Assert.Empty(Wspolne.Komunikaty(() => nexus.UsunUrzadzenie(1)));
+                Assert.Equal("0", nexus.OdczytajXml("LiczbaUrzadzen"));
+                Assert.Equal(2, ileKluczy());
+            }
+        }
     }
 }
