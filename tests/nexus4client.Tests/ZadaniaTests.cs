@@ -157,5 +157,36 @@ namespace nexus4client.Tests
                 Assert.Equal(2, ileKluczy());
             }
         }
+
+        // Job 6: the silent check copies user.config to the newer version's folder and starts the updater; an equal version does nothing.
+        [Fact]
+        public void Aktualizacja_NowszaWersja_KopiujeKonfiguracjeIUruchamiaAktualizator()
+        {
+            string wersja = Wspolne.Sciezka("stubs/ftp/nexus4client/wersja");
+            string log = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "nexusupdate.log");
+            try
+            {
+                using (Wspolne.Start()) { }
+                string nowy = Wspolne.PlikKonfiguracji.Replace("1.0.0.0", "1.0.0.1");
+                File.Delete(log);
+
+                File.WriteAllText(wersja, "1.0.0.1");
+                Assert.Empty(Wspolne.Komunikaty(() => new NexusClass().CichaAktualizacja(true)));
+                Assert.Equal(File.ReadAllText(Wspolne.PlikKonfiguracji), File.ReadAllText(nowy));
+                for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(100);
+                Assert.Single(File.ReadAllLines(log));
+
+                File.Delete(nowy);
+                File.WriteAllText(wersja, "1.0.0.0");
+                Assert.Empty(Wspolne.Komunikaty(() => new NexusClass().CichaAktualizacja(true)));
+                Thread.Sleep(2000);
+                Assert.False(File.Exists(nowy));
+                Assert.Single(File.ReadAllLines(log));
+            }
+            finally
+            {
+                File.WriteAllText(wersja, "1.0.0.0");
+            }
+        }
     }
 }
