@@ -380,9 +380,9 @@ namespace nexus4client
 
         public void ZapisDoBazy(string NR_SERYJNYZ, string LICZNIK_CZ, string LICZNIK_KOL, string LICZNIK_SKAN, string TONER_K, string TONER_C, string TONER_M, string TONER_Y)
         {
+            FbConnection conn = new FbConnection();
             try
             {
-                FbConnection conn = new FbConnection();
                 conn.ConnectionString = "User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;" + "Database=" + Properties.Settings.Default.AdresSerwera + ":/home/firebird/baza/nexus.fdb;" + "DataSource=" + Properties.Settings.Default.AdresSerwera + ";Charset=NONE;";
                 conn.Open();
                 FbTransaction transaction = conn.BeginTransaction();
@@ -411,14 +411,15 @@ namespace nexus4client
             {
                 MessageBox.Show(rrr.Message);
             }
+            finally { conn.Dispose(); }
         }
 
         public void DodaNoweUrzadzenieIKlientaDoBazy(string NIPZ, string INFOZ, string NR_SERYJNYZ, string MARKAZ, string MODELZ, string ADRES_IP4Z)
         {
             int czyJestKlient;
+            FbConnection conn = new FbConnection();
             try
             {
-                FbConnection conn = new FbConnection();
                 conn.ConnectionString = "User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;" + "Database=" + Properties.Settings.Default.AdresSerwera + ":/home/firebird/baza/nexus.fdb;" + "DataSource=" + Properties.Settings.Default.AdresSerwera + ";Charset=NONE;";
                 conn.Open();
 
@@ -479,13 +480,14 @@ namespace nexus4client
             {
                 MessageBox.Show("Błąd dodawania do Bazy. KOD: 501\nPrzy dodawaniu urządzenia pojawił się błąd w uzupełnianych polach! " + oke.Message);
             }
+            finally { conn.Dispose(); }
         }
 
         public void ZmienWBazie(int idKlienta, string upNrSeryjny, string upMarka, string upModel, string upAdresIp)
         {
+            FbConnection conn = new FbConnection();
             try
             {
-                FbConnection conn = new FbConnection();
                 conn.ConnectionString = "User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;" + "Database=" + Properties.Settings.Default.AdresSerwera + ":/home/firebird/baza/nexus.fdb;" + "DataSource=" + Properties.Settings.Default.AdresSerwera + ";Charset=NONE;";
                 conn.Open();
 
@@ -502,6 +504,7 @@ namespace nexus4client
             {
                 MessageBox.Show("Błąd aktualizaji urządzenia w bazie! KOD: 502\n" + oops.Message);
             }
+            finally { conn.Dispose(); }
         }
 
         public bool isServerFbConnected()

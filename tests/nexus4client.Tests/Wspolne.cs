@@ -83,6 +83,12 @@ namespace nexus4client.Tests
             }
         }
 
+        /// <summary>The database connections open now: a closed one waits in the pool, one left open adds one.</summary>
+        public static int Polaczenia()
+        {
+            return Convert.ToInt32(Baza("SELECT COUNT(*) FROM MON$ATTACHMENTS WHERE MON$SYSTEM_FLAG = 0"));
+        }
+
         /// <summary>
         /// Runs akcja and closes every message box it opens, which would otherwise block the test;
         /// gives back their titles, so a test fails on an error box instead of hanging.

@@ -54,6 +54,7 @@ namespace nexus4client.Tests
             string nip = Wspolne.Nowy("N"), s1 = Wspolne.Nowy("A"), s2 = Wspolne.Nowy("B"), s3 = Wspolne.Nowy("C");
             using (Wspolne.Start())
             {
+                int polaczenia = Wspolne.Polaczenia();
                 Wspolne.Dodaj(nip, s1, "127.0.0.2", 1);
                 Wspolne.Dodaj(nip, s2, "127.0.0.3", 0);
                 Wspolne.Dodaj(nip, s3, "127.0.0.9", 0, "300");
@@ -68,6 +69,7 @@ namespace nexus4client.Tests
                 Assert.Equal(string.Join(" ", Wspolne.Klucze(14, 7)), Wspolne.Baza(wiersz + s1));
                 Assert.Equal(string.Join(" ", Wspolne.Klucze(34, 7)), Wspolne.Baza(wiersz + s2));
                 Assert.Equal("1.0.0.0", Wspolne.Baza("SELECT WERSJA FROM KLIENCI WHERE NIP = @p0", nip));
+                Assert.True(Wspolne.Polaczenia() <= polaczenia, "the adds and the readings left database connections open");
             }
         }
 
@@ -111,6 +113,7 @@ namespace nexus4client.Tests
             {
                 Wspolne.Dodaj(nip, s1, "127.0.0.2", 1);
                 Wspolne.Dodaj(nip, s2, "127.0.0.3", 0);
+                int polaczenia = Wspolne.Polaczenia();
                 using (var okno = new PoprawU(2))
                 {
                     okno.Show();
@@ -123,6 +126,7 @@ namespace nexus4client.Tests
                 Assert.Equal(new[] { s2, "Ricoh", "M404dn", "0", "127.0.0.2" }, Wspolne.Klucze(24, 5));
                 Assert.Equal(new[] { s1, "Ricoh", "M1" }, Wspolne.Klucze(4, 3));
                 Assert.Equal("M404dn 127.0.0.2", Wspolne.Baza("SELECT MODEL || ' ' || ADRES_IP4 FROM URZADZENIA WHERE NR_SERYJNY = @p0", s2));
+                Assert.True(Wspolne.Polaczenia() <= polaczenia, "the edit left its database connection open");
             }
         }
 
