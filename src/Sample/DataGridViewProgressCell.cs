@@ -13,7 +13,7 @@ namespace Sample
     {
         // Used to make custom cell consistent with a DataGridViewImageCell
         static Image emptyImage;
-        static Color _ProgressBarColor;
+        Color _ProgressBarColor;
         public Color ProgressBarColor
         {
             get { return _ProgressBarColor; }
@@ -49,8 +49,8 @@ namespace Sample
         {
             // First paint the borders and background of the cell.
            
-            if (Convert.ToInt16(value) == 0 || value == null) { value = 0; }
-            // null and 0 both become 0. Any other value must convert to int. 45 gives 0.45.
+            if (value == null || value == DBNull.Value || Convert.ToInt32(value) == 0) { value = 0; }
+            // null, a database null and 0 all become 0. Any other value must convert to int. 45 gives 0.45.
             int percent = Convert.ToInt32(value);
             float percentage = ((float)percent / 100.0f);
       
@@ -139,6 +139,7 @@ namespace Sample
                 // sits at a fixed offset, and the return skips the aligned text below.
                 g.FillRectangle(BarColor, cellBounds.X + 2, cellBounds.Y + 2, Convert.ToInt32((percentage * cellBounds.Width - 4)), cellBounds.Height - 4);
                 g.DrawString(percent.ToString() + "%", cellStyle.Font, foreColorBrush, cellBounds.X + 6, cellBounds.Y + 2);
+                BarColor.Dispose(); backColorBrush.Dispose(); foreColorBrush.Dispose();
                 return;
                
             }
@@ -146,7 +147,8 @@ namespace Sample
             if (this.DataGridView.CurrentRow != null && this.DataGridView.CurrentRow.Index == rowIndex)
             {
          
-                g.DrawString(percent.ToString() + "%", cellStyle.Font, new SolidBrush(cellStyle.SelectionForeColor), pozycjaX, pozycjaY);
+                using (Brush selectionForeColorBrush = new SolidBrush(cellStyle.SelectionForeColor))
+                    g.DrawString(percent.ToString() + "%", cellStyle.Font, selectionForeColorBrush, pozycjaX, pozycjaY);
        
             }
 
@@ -156,6 +158,7 @@ namespace Sample
             {
                 g.DrawString(percent.ToString() + "%", cellStyle.Font, foreColorBrush, pozycjaX, pozycjaY);
             }
+            backColorBrush.Dispose(); foreColorBrush.Dispose();
          }
 
         public override object Clone()

@@ -100,6 +100,11 @@ namespace nexus4client.Tests
                     Assert.Equal(Color.Yellow.ToArgb(), pasek("TonerC").ToArgb());
                     Assert.Equal(Color.Red.ToArgb(), pasek("TonerM").ToArgb());
                     Assert.DoesNotContain(pasek("TonerY").ToArgb(), new[] { Color.GreenYellow.ToArgb(), Color.Yellow.ToArgb(), Color.Red.ToArgb() });
+
+                    // A database null, as a data-bound grid gives, paints as 0% too.
+                    tabela.Rows[0].Cells["TonerY"].Value = DBNull.Value;
+                    tabela.DrawToBitmap(obraz, new Rectangle(0, 0, tabela.Width, tabela.Height));
+                    Assert.DoesNotContain(pasek("TonerY").ToArgb(), new[] { Color.GreenYellow.ToArgb(), Color.Yellow.ToArgb(), Color.Red.ToArgb() });
                 }
             }
         }
