@@ -283,6 +283,7 @@ namespace nexus4client
 
         public void OdczytUrzadzenia(int keyx)
         {
+            UdpTarget targ = null;
             try
             {
                 int key = keyx * 20 + 7;
@@ -309,7 +310,7 @@ namespace nexus4client
                 param.Version = SnmpVersion.Ver1;
 
 
-                UdpTarget targ = new UdpTarget(new IpAddress(host1), port, timeout, 1);
+                targ = new UdpTarget(new IpAddress(host1), port, timeout, 1);
 
                 Pdu pdu = new Pdu(PduType.Get);
 
@@ -369,13 +370,13 @@ namespace nexus4client
                         }
                     }
                 }
-                targ.Close();
             }
             catch
             {
                 int key_reset = keyx * 20 + 7;
                 ZmienKlucz(key_reset + 6, "Błąd odczytu!");
             }
+            finally { if (targ != null) targ.Close(); }
         }
 
         public void ZapisDoBazy(string NR_SERYJNYZ, string LICZNIK_CZ, string LICZNIK_KOL, string LICZNIK_SKAN, string TONER_K, string TONER_C, string TONER_M, string TONER_Y)
@@ -787,6 +788,7 @@ namespace nexus4client
             {
                 return false;
             }
+            finally { targ.Close(); }
             return true;
         }
         #endregion
