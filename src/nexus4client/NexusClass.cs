@@ -168,8 +168,7 @@ namespace nexus4client
                 if (condition > 0)
                 {
                     MessageBox.Show("Dostępna jest nowa wersja programu: " + v1 + "\nKliknij OK aby rozpocząć aktualizację ...", "Aktualizacja", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    CopyConfigFile(nastepna, aktualna);
-                    UpdateNow();
+                    if (CopyConfigFile(nastepna, aktualna)) UpdateNow();
                 }
                 else if (condition < 0)
                 {
@@ -191,14 +190,13 @@ namespace nexus4client
 
                 if (v1.CompareTo(v2) > 0)
                 {
-                    CopyConfigFile(nastepna, aktualna);
-                    UpdateNow();
+                    if (CopyConfigFile(nastepna, aktualna)) UpdateNow();
                 }
             }
         }
         #endregion CICHAKTUALIZACJA
         #region Aktualizacja
-        public void CopyConfigFile(string nastepna, string aktualna)
+        public bool CopyConfigFile(string nastepna, string aktualna)
         {
             string aktualnaFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath.ToString();
             string nastepnaFile = aktualnaFile.Replace(aktualna, nastepna);
@@ -213,8 +211,10 @@ namespace nexus4client
             }
             catch (Exception copyErrors)
             {
-                Console.WriteLine("Nie udalo sie skopiowac konfiguracji!\n{0}", copyErrors.ToString());
+                MessageBox.Show("Nie udalo sie skopiowac konfiguracji!\n" + copyErrors.Message, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
             }
+            return true;
         }
         public string CheckNewVersion()
         {
