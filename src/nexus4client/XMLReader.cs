@@ -186,6 +186,7 @@ namespace nexus4client
                 XDocument xml;
                 xml = new XDocument();
                 xml = XDocument.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                string wartosc = null;
                 var result = from x in xml.Descendants()
                              where x.Name == "setting" &&
                              x.Attribute("name").Value == nazwa
@@ -194,20 +195,18 @@ namespace nexus4client
                 foreach (var item in result)
                 {
                     // Value joins all descendant text, so this is the value text. With duplicate
-                    // names the last match wins. With no match the name itself comes back: "X"
-                    // returns "X".
-                    nazwa = item.Value;
+                    // names the last match wins. With no match null comes back, as from GetSettingByName.
+                    wartosc = item.Value;
 
                 }
-                return nazwa;
+                return wartosc;
                 
             }
             catch (Exception ex)
             {
                 System.Windows.Forms.MessageBox.Show(ex.Message, "Błąd", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-                // On error the name is returned as well, so callers cannot tell it from a stored
-                // value.
-                return nazwa;
+                // On error null is returned as well, so callers cannot take it for a stored value.
+                return null;
 
             }
         }
