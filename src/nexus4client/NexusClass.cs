@@ -57,9 +57,8 @@ namespace nexus4client
             {
                 wartosc = Szyfruj(wartosc);
                 string nazwa = nazwaInt.ToString();
-                XDocument xdoc = new XDocument();
-                xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
-                xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).Select(xml1 => xml1).First().SetElementValue("value", wartosc);
+                XDocument xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).First().SetElementValue("value", wartosc);
                 xdoc.Save(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
             }
             catch (Exception ole)
@@ -198,7 +197,7 @@ namespace nexus4client
         #region Aktualizacja
         public bool CopyConfigFile(string nastepna, string aktualna)
         {
-            string aktualnaFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath.ToString();
+            string aktualnaFile = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath;
             string nastepnaFile = aktualnaFile.Replace(aktualna, nastepna);
             string nastepnaDir = nastepnaFile.Replace("user.config", ""); ;
             try
@@ -218,7 +217,6 @@ namespace nexus4client
         }
         public string CheckNewVersion()
         {
-            string fileName;
             Uri ftpVersion = new Uri("ftp://" + Properties.Settings.Default.AdresSerwera + "/nexus4client/wersja");
             WebClient download_Version = new WebClient();
             //login to FTP server
@@ -226,13 +224,12 @@ namespace nexus4client
             try
             {
                 byte[] newFileData = download_Version.DownloadData(ftpVersion);
-                fileName = Encoding.UTF8.GetString(newFileData);
-                return fileName;
+                return Encoding.UTF8.GetString(newFileData);
             }
             catch (WebException wb)
             {
                 MessageBox.Show("Błąd sprawdzenia nowej wersji programu: \n" + wb, "Błąd", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                return fileName = "0.0.0.0";
+                return "0.0.0.0";
             }
         }
 
@@ -399,7 +396,7 @@ namespace nexus4client
                 transaction.Commit();
 
                 var wesja = Application.ProductVersion;
-                var NIP = Odszyfruj(OdczytajXml("2").ToString());
+                var NIP = Odszyfruj(OdczytajXml("2"));
                 FbTransaction transaction1 = conn.BeginTransaction();
                 FbCommand instruction0 = new FbCommand("UPDATE KLIENCI SET WERSJA = @WERSJA WHERE NIP = @NIP", conn, transaction1);
                 instruction0.Parameters.AddWithValue("@WERSJA", wesja);
@@ -587,8 +584,8 @@ namespace nexus4client
         {
             try
             {
-                XDocument xdoc = new XDocument(); xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
-                xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).Select(xml1 => xml1).First().Remove();
+                XDocument xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).First().Remove();
                 xdoc.Save(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
             }
             catch (Exception tropiXML)
@@ -601,7 +598,7 @@ namespace nexus4client
         {
             try
             {
-                XDocument xdoc = new XDocument(); xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                XDocument xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
                 XElement xElement = xdoc.Descendants().Where(x => x.Name == "nexus4client.Properties.Settings").First();
                 XElement pom = new XElement("setting", new XAttribute("name", nazwa), new XAttribute("serializeAs", "String"));//<setting name="LiczbaUrzadzen" serializeAs="String"> <value /></setting>
                 pom.Add(new XElement("value", nowa));
@@ -618,8 +615,8 @@ namespace nexus4client
         {
             try
             {
-                XDocument xdoc = new XDocument(); xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
-                xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).Select(xml1 => xml1).First().SetElementValue("value", nowa);
+                XDocument xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).First().SetElementValue("value", nowa);
                 xdoc.Save(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
             }
             catch (Exception tropiXMLaa)
@@ -633,8 +630,8 @@ namespace nexus4client
         {
             try
             {
-                XDocument xdoc = new XDocument(); xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
-                xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).Select(xml1 => xml1).First().SetElementValue("value", Szyfruj(nowa));
+                XDocument xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).First().SetElementValue("value", Szyfruj(nowa));
                 xdoc.Save(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
             }
             catch (Exception tropiXMLaaa)
@@ -647,12 +644,11 @@ namespace nexus4client
         {
             try
             {
-                XDocument xdoc = new XDocument();
-                xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                XDocument xdoc = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
                 foreach (XElement y in xdoc.Descendants().Where(x => x.Name == "setting" && x.Attribute("name").Value == zPozycji))
                 {
                     string value = y.Value;
-                    xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == naPozycje).Select(xml1 => xml1).First().SetElementValue("value", value);
+                    xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == naPozycje).First().SetElementValue("value", value);
                     xdoc.Save(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
                 }
             }
@@ -667,7 +663,6 @@ namespace nexus4client
             string x = "-1";
             try
             {
-                XDocument xdoc = new XDocument();
                 IEnumerable<XElement> source = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath).Descendants();
                 
                 foreach (var y in from x1 in source.Where(e => e.Name == "setting" && e.Attribute("name").Value == nazwa) select x1)
@@ -687,7 +682,6 @@ namespace nexus4client
         {
             try
             {
-                XDocument xdoc = new XDocument(); 
                 IEnumerable<XElement> source = XDocument.Load(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath).Descendants();
                 foreach (XElement y in from x1 in source.Where(x => x.Name == "setting" && x.Attribute("name").Value == "LiczbaUrzadzen") select x1)
                 {

@@ -99,15 +99,13 @@ namespace nexus4client
         {
             try
             {
-                XDocument xml;
-                xml = new XDocument();
                 // Every helper resolves the per-user config path, loads the file, and saves it
                 // back to the same path. If the file does not exist yet, Load throws and the
                 // message box below shows.
-                xml = XDocument.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                XDocument xml = XDocument.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
                 // Only the first setting with this name is removed. First throws when there is
                 // none, and the catch leaves the file unchanged.
-                xml.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).Select(xml1 => xml1).First().Remove();
+                xml.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).First().Remove();
                 xml.Save(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
                
 
@@ -128,8 +126,7 @@ namespace nexus4client
         {
             try
             {
-                XDocument xmlDoc = new XDocument();
-                xmlDoc = XDocument.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                XDocument xmlDoc = XDocument.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
             
             
                 // The setting is appended under the first settings section without any duplicate
@@ -158,12 +155,10 @@ namespace nexus4client
         {
             try
             {
-                XDocument xml;
-                xml = new XDocument();
-                xml = XDocument.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                XDocument xml = XDocument.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
                 // SetElementValue creates the value child if it is missing, and removes it when
                 // nowa is null.
-                xml.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).Select(xml1 => xml1).First().SetElementValue("value", nowa);
+                xml.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).First().SetElementValue("value", nowa);
                 xml.Save(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
                 
             }
@@ -183,9 +178,7 @@ namespace nexus4client
         {
             try
             {
-                XDocument xml;
-                xml = new XDocument();
-                xml = XDocument.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
+                XDocument xml = XDocument.Load(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
                 string wartosc = null;
                 var result = from x in xml.Descendants()
                              where x.Name == "setting" &&
