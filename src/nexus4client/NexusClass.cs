@@ -61,9 +61,9 @@ namespace nexus4client
                 xdoc.Descendants("setting").Where(x => x.Attribute("name").Value == nazwa).First().SetElementValue("value", wartosc);
                 xdoc.Save(ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
             }
-            catch (Exception ole)
+            catch (Exception ex)
             {
-                MessageBox.Show(ole.Message, "Błąd zapisu liczników: ", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.Message, "Błąd zapisu liczników: ", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -384,30 +384,30 @@ namespace nexus4client
                 conn.ConnectionString = "User ID=SYSDBA;Password=DB_PASSWORD_PLACEHOLDER;" + "Database=" + Properties.Settings.Default.AdresSerwera + ":/home/firebird/baza/nexus.fdb;" + "DataSource=" + Properties.Settings.Default.AdresSerwera + ";Charset=NONE;";
                 conn.Open();
                 FbTransaction transaction = conn.BeginTransaction();
-                FbCommand xxx = new FbCommand("INSERT INTO " + Identyfikator(NR_SERYJNYZ) + " VALUES(GEN_ID(" + Identyfikator("GEN_" + NR_SERYJNYZ + "_ID") + ",1),CURRENT_TIMESTAMP, CURRENT_DATE, CURRENT_TIME, @LICZNIK_CZ, @LICZNIK_KOL, @LICZNIK_SKAN, @TONER_K, @TONER_C, @TONER_M, @TONER_Y)", conn, transaction);
-                xxx.Parameters.AddWithValue("@LICZNIK_CZ", LICZNIK_CZ);
-                xxx.Parameters.AddWithValue("@LICZNIK_KOL", LICZNIK_KOL);
-                xxx.Parameters.AddWithValue("@LICZNIK_SKAN", LICZNIK_SKAN);
-                xxx.Parameters.AddWithValue("@TONER_K", TONER_K);
-                xxx.Parameters.AddWithValue("@TONER_C", TONER_C);
-                xxx.Parameters.AddWithValue("@TONER_M", TONER_M);
-                xxx.Parameters.AddWithValue("@TONER_Y", TONER_Y);
-                xxx.ExecuteNonQuery();
+                FbCommand zapisz = new FbCommand("INSERT INTO " + Identyfikator(NR_SERYJNYZ) + " VALUES(GEN_ID(" + Identyfikator("GEN_" + NR_SERYJNYZ + "_ID") + ",1),CURRENT_TIMESTAMP, CURRENT_DATE, CURRENT_TIME, @LICZNIK_CZ, @LICZNIK_KOL, @LICZNIK_SKAN, @TONER_K, @TONER_C, @TONER_M, @TONER_Y)", conn, transaction);
+                zapisz.Parameters.AddWithValue("@LICZNIK_CZ", LICZNIK_CZ);
+                zapisz.Parameters.AddWithValue("@LICZNIK_KOL", LICZNIK_KOL);
+                zapisz.Parameters.AddWithValue("@LICZNIK_SKAN", LICZNIK_SKAN);
+                zapisz.Parameters.AddWithValue("@TONER_K", TONER_K);
+                zapisz.Parameters.AddWithValue("@TONER_C", TONER_C);
+                zapisz.Parameters.AddWithValue("@TONER_M", TONER_M);
+                zapisz.Parameters.AddWithValue("@TONER_Y", TONER_Y);
+                zapisz.ExecuteNonQuery();
                 transaction.Commit();
 
-                var wesja = Application.ProductVersion;
+                var wersja = Application.ProductVersion;
                 var NIP = Odszyfruj(OdczytajXml("2"));
                 FbTransaction transaction1 = conn.BeginTransaction();
                 FbCommand instruction0 = new FbCommand("UPDATE KLIENCI SET WERSJA = @WERSJA WHERE NIP = @NIP", conn, transaction1);
-                instruction0.Parameters.AddWithValue("@WERSJA", wesja);
+                instruction0.Parameters.AddWithValue("@WERSJA", wersja);
                 instruction0.Parameters.AddWithValue("@NIP", NIP);
                 instruction0.ExecuteNonQuery();
                 transaction1.Commit();
 
             }
-            catch (Exception rrr)
+            catch (Exception ex)
             {
-                MessageBox.Show(rrr.Message);
+                MessageBox.Show(ex.Message);
             }
             finally { conn.Dispose(); }
         }
@@ -425,7 +425,7 @@ namespace nexus4client
                 FbCommand instruction1 = new FbCommand("SELECT COUNT(*) FROM KLIENCI WHERE NIP = @NIP", conn, transaction0);
                 instruction1.Parameters.AddWithValue("@NIP", NIPZ);
                 czyJestKlient = Convert.ToInt32(instruction1.ExecuteScalar());
-                var wesja = Application.ProductVersion;
+                var wersja = Application.ProductVersion;
                 transaction0.Commit();
 
                 if (czyJestKlient < 1)
@@ -434,7 +434,7 @@ namespace nexus4client
                     FbCommand zapisz1 = new FbCommand("INSERT INTO KLIENCI VALUES(GEN_ID(GEN_KLIENCI_ID,1), @NIP, @INFO, @WERSJA)", conn, transaction1);
                     zapisz1.Parameters.AddWithValue("@NIP", NIPZ);
                     zapisz1.Parameters.AddWithValue("@INFO", INFOZ);
-                    zapisz1.Parameters.AddWithValue("@WERSJA", wesja);
+                    zapisz1.Parameters.AddWithValue("@WERSJA", wersja);
                     zapisz1.ExecuteNonQuery();
                     transaction1.Commit();
                 }
@@ -462,10 +462,10 @@ namespace nexus4client
                     instruction4.Parameters.AddWithValue("@MARKA", MARKAZ);
                     instruction4.Parameters.AddWithValue("@MODEL", MODELZ);
                     instruction4.Parameters.AddWithValue("@ADRES_IP4", ADRES_IP4Z);
-                    FbCommand insutuction_4_1 = new FbCommand("CREATE TABLE " + Identyfikator(NR_SERYJNYZ) + " (ID INTEGER NOT NULL, DATACZAS TIMESTAMP, DATA DATE, CZAS TIME, LICZNIK_CZ INTEGER, LICZNIK_KOL INTEGER, LICZNIK_SKAN INTEGER, TONER_K INTEGER, TONER_C INTEGER, TONER_M INTEGER, TONER_Y INTEGER, PRIMARY KEY (ID))", conn, transaction4);
+                    FbCommand instruction4_1 = new FbCommand("CREATE TABLE " + Identyfikator(NR_SERYJNYZ) + " (ID INTEGER NOT NULL, DATACZAS TIMESTAMP, DATA DATE, CZAS TIME, LICZNIK_CZ INTEGER, LICZNIK_KOL INTEGER, LICZNIK_SKAN INTEGER, TONER_K INTEGER, TONER_C INTEGER, TONER_M INTEGER, TONER_Y INTEGER, PRIMARY KEY (ID))", conn, transaction4);
                     FbCommand instruction5 = new FbCommand("CREATE GENERATOR " + Identyfikator("GEN_" + NR_SERYJNYZ + "_ID"), conn, transaction4);
                     instruction4.ExecuteNonQuery();
-                    insutuction_4_1.ExecuteNonQuery();
+                    instruction4_1.ExecuteNonQuery();
                     instruction5.ExecuteNonQuery();
                     transaction4.Commit();
                 }
@@ -474,9 +474,9 @@ namespace nexus4client
                     ZmienWBazie(ID_KLIENTA, NR_SERYJNYZ, MARKAZ, MODELZ, ADRES_IP4Z);
                 }
             }
-            catch (Exception oke)
+            catch (Exception ex)
             {
-                MessageBox.Show("Błąd dodawania do Bazy. KOD: 501\nPrzy dodawaniu urządzenia pojawił się błąd w uzupełnianych polach! " + oke.Message);
+                MessageBox.Show("Błąd dodawania do Bazy. KOD: 501\nPrzy dodawaniu urządzenia pojawił się błąd w uzupełnianych polach! " + ex.Message);
             }
             finally { conn.Dispose(); }
         }
@@ -565,8 +565,8 @@ namespace nexus4client
                 byte[] bytes1 = Convert.FromBase64String(od_dane);
                 using (MD5CryptoServiceProvider mdHash = new MD5CryptoServiceProvider())
                 {
-                    byte[] key_odswiez = mdHash.ComputeHash(Encoding.UTF8.GetBytes(KluczSzyfrujacy));
-                    using (TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider { Key = key_odswiez, Mode = CipherMode.ECB, Padding = PaddingMode.PKCS7 })
+                    byte[] key = mdHash.ComputeHash(Encoding.UTF8.GetBytes(KluczSzyfrujacy));
+                    using (TripleDESCryptoServiceProvider tdes = new TripleDESCryptoServiceProvider { Key = key, Mode = CipherMode.ECB, Padding = PaddingMode.PKCS7 })
                     {
                         byte[] result = tdes.CreateDecryptor().TransformFinalBlock(bytes1, 0, bytes1.Length);
                         od_dane = Encoding.UTF8.GetString(result);
@@ -757,8 +757,8 @@ namespace nexus4client
 
         public void zamianaUrzadzenia(int cell)
         {
-            PoprawU a = new PoprawU(cell);
-            a.ShowDialog();
+            PoprawU popraw = new PoprawU(cell);
+            popraw.ShowDialog();
         }
 
         #endregion MODYFIKACJAXML

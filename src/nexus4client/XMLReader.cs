@@ -132,12 +132,12 @@ namespace nexus4client
                 // The setting is appended under the first settings section without any duplicate
                 // check. After two calls with one name, GetSettingByName and ZmienXml act on the
                 // first entry.
-                XElement xet2 = xmlDoc.Descendants().Where(x => x.Name == "nexus4client.Properties.Settings").First();
+                XElement ustawienia = xmlDoc.Descendants().Where(x => x.Name == "nexus4client.Properties.Settings").First();
                 // Same shape GetSettingByName reads: a setting with a name attribute and a value
                 // child.
                 XElement xe = new XElement("setting", new XAttribute("name", nazwa), new XAttribute("serializeAs", "String"));
                 xe.Add(new XElement("value", nowa));
-                xet2.Add(xe);
+                ustawienia.Add(xe);
                 
                 xmlDoc.Save(System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.PerUserRoamingAndLocal).FilePath);
             }
