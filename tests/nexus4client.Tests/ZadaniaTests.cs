@@ -8,10 +8,10 @@ using Xunit;
 
 namespace nexus4client.Tests
 {
-    /// <summary>One test for each job of the program, through the code that the program runs for it.</summary>
+    /// <summary>One test for each task of the program, through the code that the program runs for it.</summary>
     public class ZadaniaTests
     {
-        // Job 1: a new user starts the program.
+        // A new user starts the program.
         [Fact]
         public void Start_NowyUzytkownik_TworzyPlikKonfiguracjiBezUrzadzen()
         {
@@ -23,7 +23,7 @@ namespace nexus4client.Tests
             }
         }
 
-        // Job 2: two devices of one client are saved encrypted and registered in the database once per client.
+        // Two devices of one client are saved encrypted and registered in the database once per client.
         [Fact]
         public void Dodaj_DwaUrzadzeniaJednegoKlienta_ZapisujeKluczeIRejestrujeWBazie()
         {
@@ -47,7 +47,7 @@ namespace nexus4client.Tests
             }
         }
 
-        // Job 3: every device is read; the database gets the values that user.config gets; a silent device is marked.
+        // Every device is read; the database gets the values that user.config gets; a silent device is marked.
         [Fact]
         public void Odczyt_WszystkieUrzadzenia_KluczeIWierszeWBazieZgodne()
         {
@@ -109,7 +109,7 @@ namespace nexus4client.Tests
             }
         }
 
-        // Job 4: the edit dialog shows the device, saves the changed keys and updates its database row.
+        // The edit dialog shows the device, saves the changed keys and updates its database row.
         [Fact]
         public void Popraw_DrugieUrzadzenie_ZmieniaKluczeIWierszWBazie()
         {
@@ -135,7 +135,7 @@ namespace nexus4client.Tests
             }
         }
 
-        // Job 5: deleting the first, the last and the only device; later devices move down with all their keys.
+        // Deleting the first, the last and the only device; later devices move down with all their keys.
         [Fact]
         public void Usun_PierwszeOstatnieIJedyne_PrzesuwaKluczeIZmniejszaLiczbe()
         {
@@ -167,7 +167,7 @@ namespace nexus4client.Tests
             }
         }
 
-        // Job 6: the silent check copies user.config to the newer version's folder and starts the updater; an equal version does nothing.
+        // The silent check copies user.config to the newer version's folder and starts the updater; an equal version does nothing.
         [Fact]
         public void Aktualizacja_NowszaWersja_KopiujeKonfiguracjeIUruchamiaAktualizator()
         {
